@@ -23,9 +23,7 @@ namespace mameName
 
         public string GetMAME(bool endTrim)
         {
-            Process[] processlist = Process.GetProcesses();
-
-            foreach (Process theprocess in processlist)
+            foreach (Process theprocess in Process.GetProcesses())
             {
                 if (theprocess.ProcessName.ToLower().Equals("mame") || theprocess.ProcessName.ToLower().Equals("mame64"))
                 {
